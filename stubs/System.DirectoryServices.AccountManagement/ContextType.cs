@@ -1,0 +1,10 @@
+// Stand-in for System.DirectoryServices.AccountManagement, whose calls work on Windows only. It
+// answers from this machine's own account database: /etc/passwd and /etc/group.
+namespace System.DirectoryServices.AccountManagement
+{
+    public enum ContextType
+    {
+        Machine = 0,
+        Domain = 1
+    }
+}

@@ -65,6 +65,7 @@ namespace CalneLix.Spreadsheet
                     // CSV files are read as Windows-1252 and split on semicolons. With
                     // ParseNumbers off, every cell keeps its text, so values such as leading-zero
                     // codes are preserved.
+                    Encoding.RegisterProvider(CodePagesEncodingProvider.Instance);
                     using (var reader = new StreamReader(fileName, Encoding.GetEncoding(1252)))
                     {
                         var options = new CsvLoadOptions(CsvType.SemicolonDelimited)
@@ -234,7 +235,7 @@ namespace CalneLix.Spreadsheet
 
             // The count is inclusive. For example, rows 3 to 5 remove 3 rows starting at 0-based
             // index 2.
-            ActiveSheet.Rows.Remove(startRow, endRow - startRow + 1);
+            ActiveSheet.Rows.Remove(startRow - 1, endRow - startRow + 1);
         }
 
         public object GetCellValue(int row, int column)

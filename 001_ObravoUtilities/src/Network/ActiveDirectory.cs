@@ -27,14 +27,13 @@ namespace Obravo.Utilities.Network
         public static string GetHostName(bool fullyQualified)
         {
             var hostName = Dns.GetHostName();
-            var domainName = GetDomainName();
-
-            if (fullyQualified && !string.IsNullOrEmpty(domainName) && !hostName.EndsWith("." + domainName))
+            if (!fullyQualified)
             {
-                hostName += "." + domainName;
+                return hostName;
             }
 
-            return hostName;
+            var domainName = GetDomainName();
+            return string.IsNullOrEmpty(domainName) || hostName.EndsWith("." + domainName) ? hostName : hostName + "." + domainName;
         }
 
         /// <summary>

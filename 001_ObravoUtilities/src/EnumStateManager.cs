@@ -35,7 +35,7 @@ namespace Obravo.Utilities
             // runtime check is what limits T to enumerations.
             if (!typeof(T).IsEnum)
             {
-                throw new ArgumentException(Texts.EnumStateManager_EnumerationMustBeAnEnumeratedType);
+                throw new ArgumentException(string.Format(Texts.EnumStateManager_EnumerationMustBeAnEnumeratedType, typeof(T).Name));
             }
             InitializeData();
         }

@@ -34,7 +34,7 @@ namespace Obravo.Utilities.Tests
         public void RefusesTypesThatAreNotEnumerations()
         {
             var error = Assert.Throws<ArgumentException>(() => new EnumStateManager<int>());
-            Assert.Equal("Enumeration '{0}' should be an Enumerated Type", error.Message);
+            Assert.Equal("Enumeration 'Int32' should be an Enumerated Type", error.Message);
         }
 
         [Fact]

@@ -25,6 +25,7 @@ namespace CalneLix.Tests
             var fileName = Spreadsheets.TempFile(".xlsx");
             spreadsheet.SaveFile(fileName);
 
+            Assert.Equal(10, spreadsheet.GetColumn(1).ColumnWidth);
             Assert.Equal(3, columns.ColumnsCount());
             Assert.Equal(2, rows.RowsCount());
             Assert.Equal(40, rows.Rows(2).RowHeight);

@@ -19,13 +19,12 @@ namespace CalneLix.Spreadsheet
 
         public int ColumnWidth
         {
-            // Width is stored in 1/256 of a character; the read rounds half away from zero, so a
-            // stored 2742 (10*256+182) reads back as 10.
-            get { return Convert.ToInt32(Math.Round((float)Column.Width / 256, MidpointRounding.AwayFromZero)); }
+            // Width is stored in 1/256 of a character; the read takes the padding off and rounds
+            // half away from zero, so a stored 2742 (10*256+182) reads back as 10.
+            get { return Convert.ToInt32(Math.Round((float)(Column.Width - ExtraWidth) / 256, MidpointRounding.AwayFromZero)); }
             set
             {
-                // Adds a fixed padding to whole characters, so 10 becomes 2742; reading back drops
-                // the padding through rounding only while it stays under 128.
+                // Adds a fixed padding to whole characters, so 10 becomes 2742.
                 Column.Width = value * 256 + ExtraWidth;
             }
         }

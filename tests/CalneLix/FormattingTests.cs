@@ -55,6 +55,8 @@ namespace CalneLix.Tests
             Assert.Equal(6, loaded.RangeAbsolute(1, 1).Interior.ColorIndex);
             Assert.Equal(4, loaded.RangeAbsolute(2, 1).Interior.ColorIndex);
             Assert.Equal(unchecked((int)0xFF00FF00), loaded.RangeAbsolute(2, 1).Interior.Color);
+            Assert.Equal(1, loaded.RangeAbsolute(2, 1).Interior.Pattern);
+            Assert.Equal(-4142, loaded.RangeAbsolute(3, 1).Interior.Pattern);
             var sheet = new XLWorkbook(fileName).Worksheet(1);
             Assert.Equal(XLFillPatternValues.Solid, sheet.Cell(2, 1).Style.Fill.PatternType);
             Assert.Equal(XLFillPatternValues.None, sheet.Cell(3, 1).Style.Fill.PatternType);

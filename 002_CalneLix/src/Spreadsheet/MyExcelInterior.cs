@@ -33,12 +33,12 @@ namespace CalneLix.Spreadsheet
         }
 
         /// <summary>
-        /// Only the none and solid styles are accepted; any other value throws, and _pattern then
-        /// keeps its previous value.
+        /// Only the none and solid styles are accepted; any other value throws. The getter reads the
+        /// fill itself, so it also shows the solid style that the colour setters apply.
         /// </summary>
         public int Pattern
         {
-            get { return _pattern; }
+            get { return (int)(FillPattern.PatternStyle == FillPatternStyle.Solid ? MyExcelConstants.PatternStyle.XlSolid : MyExcelConstants.PatternStyle.XlNone); }
             set
             {
                 switch ((MyExcelConstants.PatternStyle)value)

@@ -24,6 +24,7 @@ namespace CalneLix.Tests
             spreadsheet.RangeAbsoluteArea(1, 1, 1, 2).Value = 3;
             spreadsheet.RangeAbsolute(2, 1).Value = "=A1+B1";
             spreadsheet.RangeAbsolute(2, 2).Formula = "=SUM(A1:B1)";
+            spreadsheet.RangeAbsolute(3, 1).Formula = "=SEARCH(\"b\",\"abc\")";
 
             spreadsheet.SaveFile(Spreadsheets.TempFile(".xlsx"));
 
@@ -31,6 +32,7 @@ namespace CalneLix.Tests
             Assert.Equal("=A1+B1", spreadsheet.RangeAbsolute(2, 1).Formula);
             Assert.Equal(6.0, spreadsheet.GetCellValue(2, 1));
             Assert.Equal(6.0, spreadsheet.GetCellValue(2, 2));
+            Assert.Equal(2.0, spreadsheet.GetCellValue(3, 1));
         }
 
         [Fact]

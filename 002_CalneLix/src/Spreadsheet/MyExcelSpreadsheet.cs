@@ -24,9 +24,10 @@ namespace CalneLix.Spreadsheet
         private const string DefaultSheetName = "Hoja";
         /// <summary>
         /// Matches R1C1 references such as R2C3, R[-1]C[2] or a bare RC. Group 1 is the row part
-        /// and group 2 the column part; an empty group means the current row or column.
+        /// and group 2 the column part; an empty group means the current row or column. An R that
+        /// follows a letter belongs to a name such as SEARCH and starts no reference.
         /// </summary>
-        private const string RegexFormulaR1C1 = @"R(\[-?[0-9]+\]|[0-9]*)C(\[-?[0-9]+\]|[0-9]*)";
+        private const string RegexFormulaR1C1 = @"(?<![A-Za-z])R(\[-?[0-9]+\]|[0-9]*)C(\[-?[0-9]+\]|[0-9]*)";
 
         public ExcelFile ActiveWorkbook { get; protected set; }
 

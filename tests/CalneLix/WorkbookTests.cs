@@ -26,6 +26,11 @@ namespace CalneLix.Tests
             Assert.Equal(2, spreadsheet.AddSheet("Datos"));
             spreadsheet.RemoveSheet(1);
             Assert.Equal(2, spreadsheet.GetSheetCount());
+            spreadsheet.AddSheet();
+            spreadsheet.RemoveSheet(1);
+            Assert.Equal(2, spreadsheet.AddSheet());
+            Assert.Equal("Hoja4", spreadsheet.ActiveSheet.Name);
+            spreadsheet.RemoveSheet(2);
             spreadsheet.SetSheetName(1, "Resumen");
 
             spreadsheet.SelectSheet(0);

@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Globalization;
+using System.Linq;
 using System.Runtime.InteropServices;
 using System.Text;
 using System.Text.RegularExpressions;
@@ -106,11 +107,17 @@ namespace CalneLix.Spreadsheet
         public int AddSheet(string sheetName = "")
         {
             // An empty name becomes "Hoja" plus the sheet count plus one. For example, a workbook
-            // with 2 sheets gets "Hoja3". This can collide with a sheet that was renamed to that
-            // name earlier.
+            // with 2 sheets gets "Hoja3", or "Hoja4" when a sheet already has that name because an
+            // earlier one was removed or renamed.
             if (string.IsNullOrWhiteSpace(sheetName))
             {
-                sheetName = DefaultSheetName + (ActiveWorkbook.Worksheets.Count + 1);
+                var sheetNumber = ActiveWorkbook.Worksheets.Count + 1;
+                while (Enumerable.Range(0, GetSheetCount()).Any(index => string.Equals(GetSheetName(index), DefaultSheetName + sheetNumber, StringComparison.OrdinalIgnoreCase)))
+                {
+                    sheetNumber++;
+                }
+
+                sheetName = DefaultSheetName + sheetNumber;
             }
 
             var worksheet = ActiveWorkbook.Worksheets.Add(sheetName);

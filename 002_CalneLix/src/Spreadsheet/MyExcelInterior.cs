@@ -14,8 +14,6 @@ namespace CalneLix.Spreadsheet
     [ComVisible(false)]
     public class MyExcelInterior
     {
-        private int _pattern;
-
         private ExcelFillPattern FillPattern { get; }
 
         private bool IsContitionFormattingInterior { get; }
@@ -52,8 +50,6 @@ namespace CalneLix.Spreadsheet
                     default:
                         throw new ArgumentOutOfRangeException(nameof(Pattern), value, null);
                 }
-
-                _pattern = value;
             }
         }
 

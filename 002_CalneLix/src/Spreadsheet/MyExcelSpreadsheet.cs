@@ -111,7 +111,7 @@ namespace CalneLix.Spreadsheet
             // earlier one was removed or renamed.
             if (string.IsNullOrWhiteSpace(sheetName))
             {
-                var sheetNumber = ActiveWorkbook.Worksheets.Count + 1;
+                var sheetNumber = GetSheetCount() + 1;
                 while (Enumerable.Range(0, GetSheetCount()).Any(index => string.Equals(GetSheetName(index), DefaultSheetName + sheetNumber, StringComparison.OrdinalIgnoreCase)))
                 {
                     sheetNumber++;

@@ -16,13 +16,13 @@ namespace CalneLix.Spreadsheet
     {
         private ExcelFillPattern FillPattern { get; }
 
-        private bool IsContitionFormattingInterior { get; }
+        private bool IsConditionFormattingInterior { get; }
 
         public MyExcelInterior(ExcelFillPattern pattern, bool isConditionFormattingInterior = false)
         {
             FillPattern = pattern;
 
-            IsContitionFormattingInterior = isConditionFormattingInterior;
+            IsConditionFormattingInterior = isConditionFormattingInterior;
         }
 
         internal ExcelFillPattern GetExcelFillPattern()
@@ -66,7 +66,7 @@ namespace CalneLix.Spreadsheet
                 FillPattern.PatternForegroundColor = SpreadsheetColor.FromArgb(value);
                 FillPattern.PatternStyle = FillPatternStyle.Solid;
 
-                if (IsContitionFormattingInterior)
+                if (IsConditionFormattingInterior)
                 {
                     FillPattern.PatternBackgroundColor = SpreadsheetColor.FromArgb(value);
                 }
@@ -81,7 +81,7 @@ namespace CalneLix.Spreadsheet
                 FillPattern.PatternForegroundColor = MyExcelConstants.ConvertColorIndex_ExcelToGemBox(value);
                 FillPattern.PatternStyle = FillPatternStyle.Solid;
 
-                if (IsContitionFormattingInterior)
+                if (IsConditionFormattingInterior)
                 {
                     FillPattern.PatternBackgroundColor = MyExcelConstants.ConvertColorIndex_ExcelToGemBox(value);
                 }

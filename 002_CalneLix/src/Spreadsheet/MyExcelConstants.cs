@@ -70,9 +70,9 @@ namespace CalneLix.Spreadsheet
         {
             switch (style)
             {
-                case GemBox.Spreadsheet.VerticalAlignmentStyle.Top: return (int)MyExcelConstants.VerticalAlignmentStyle.XlTop;
-                case GemBox.Spreadsheet.VerticalAlignmentStyle.Center: return (int)MyExcelConstants.VerticalAlignmentStyle.XlCenter;
-                case GemBox.Spreadsheet.VerticalAlignmentStyle.Bottom: return (int)MyExcelConstants.VerticalAlignmentStyle.XlBottom;
+                case GemBox.Spreadsheet.VerticalAlignmentStyle.Top: return (int)VerticalAlignmentStyle.XlTop;
+                case GemBox.Spreadsheet.VerticalAlignmentStyle.Center: return (int)VerticalAlignmentStyle.XlCenter;
+                case GemBox.Spreadsheet.VerticalAlignmentStyle.Bottom: return (int)VerticalAlignmentStyle.XlBottom;
             }
             throw new ArgumentOutOfRangeException("style", style, null);
         }
@@ -168,11 +168,11 @@ namespace CalneLix.Spreadsheet
         {
             switch (style)
             {
-                case GemBox.Spreadsheet.LineStyle.None: return (int)MyExcelConstants.LineStyle.XlNone;
-                case GemBox.Spreadsheet.LineStyle.Hair: return (int)MyExcelConstants.LineStyle.XlHairline;
-                case GemBox.Spreadsheet.LineStyle.Medium: return (int)MyExcelConstants.LineStyle.XlMedium;
-                case GemBox.Spreadsheet.LineStyle.Thick: return (int)MyExcelConstants.LineStyle.XlThick;
-                case GemBox.Spreadsheet.LineStyle.Thin: return (int)MyExcelConstants.LineStyle.XlThin;
+                case GemBox.Spreadsheet.LineStyle.None: return (int)LineStyle.XlNone;
+                case GemBox.Spreadsheet.LineStyle.Hair: return (int)LineStyle.XlHairline;
+                case GemBox.Spreadsheet.LineStyle.Medium: return (int)LineStyle.XlMedium;
+                case GemBox.Spreadsheet.LineStyle.Thick: return (int)LineStyle.XlThick;
+                case GemBox.Spreadsheet.LineStyle.Thin: return (int)LineStyle.XlThin;
             }
             throw new ArgumentOutOfRangeException("style", style, null);
         }

@@ -67,7 +67,7 @@ namespace CalneLix.Spreadsheet
                 var formula = value as string;
                 if (formula != null && formula.StartsWith("="))
                 {
-                    Formula = (string)value;
+                    Formula = formula;
                 }
                 else
                 {

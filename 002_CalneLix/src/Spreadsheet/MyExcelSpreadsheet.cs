@@ -122,7 +122,7 @@ namespace CalneLix.Spreadsheet
 
             var worksheet = ActiveWorkbook.Worksheets.Add(sheetName);
             // 2925/256 is about 11.4 characters wide.
-            worksheet.DefaultColumnWidth = 2925; // column width in units of 1/256th of a character width
+            worksheet.DefaultColumnWidth = MyExcelColumn.DefaultColumnWidth; // column width in units of 1/256th of a character width
             // The new sheet becomes the active one, so later Range and cell calls act on it.
             SelectSheet(worksheet.Index);
             return worksheet.Index;
@@ -271,8 +271,7 @@ namespace CalneLix.Spreadsheet
         internal static bool IsFormulaR1C1(string formula)
         {
             var regex = new Regex(RegexFormulaR1C1, RegexOptions.Compiled);
-            var matches = regex.IsMatch(formula);
-            return matches;
+            return regex.IsMatch(formula);
         }
 
         /// <summary>
@@ -293,19 +292,18 @@ namespace CalneLix.Spreadsheet
 
             foreach (Match match in matches)
             {
-                var matchResult = match;
                 var index = match.Index;
-                var value1 = match.Groups[1].Value;
-                var value2 = match.Groups[2].Value;
+                var rowPart = match.Groups[1].Value;
+                var columnPart = match.Groups[2].Value;
 
                 // The column part is built first and the row part is appended after it, so R1C1
                 // order turns into A1 order.
-                var newMatchValue = string.IsNullOrWhiteSpace(value2) ? ExcelColumnCollection.ColumnIndexToName(column) : !value2.StartsWith("[") ? ExcelColumnCollection.ColumnIndexToName(Convert.ToInt32(value2) - 1) : ExcelColumnCollection.ColumnIndexToName(column + Convert.ToInt32(value2.Substring(1, value2.Length - 2)));
-                newMatchValue += string.IsNullOrWhiteSpace(value1) ? (row + 1).ToString() : !value1.StartsWith("[") ? Convert.ToInt32(value1).ToString() : (row + 1 + Convert.ToInt32(value1.Substring(1, value1.Length - 2))).ToString();
+                var newMatchValue = string.IsNullOrWhiteSpace(columnPart) ? ExcelColumnCollection.ColumnIndexToName(column) : !columnPart.StartsWith("[") ? ExcelColumnCollection.ColumnIndexToName(Convert.ToInt32(columnPart) - 1) : ExcelColumnCollection.ColumnIndexToName(column + Convert.ToInt32(columnPart.Substring(1, columnPart.Length - 2)));
+                newMatchValue += string.IsNullOrWhiteSpace(rowPart) ? (row + 1).ToString() : !rowPart.StartsWith("[") ? Convert.ToInt32(rowPart).ToString() : (row + 1 + Convert.ToInt32(rowPart.Substring(1, rowPart.Length - 2))).ToString();
 
-                formula = formula.Stuff(index + offset, matchResult.Length, newMatchValue);
+                formula = formula.Stuff(index + offset, match.Length, newMatchValue);
 
-                offset += (newMatchValue.Length - matchResult.Length);
+                offset += (newMatchValue.Length - match.Length);
             }
 
             return formula;
@@ -349,7 +347,7 @@ namespace CalneLix.Spreadsheet
         {
             if (string.IsNullOrWhiteSpace(topLeftVisibleCell))
             {
-                topLeftVisibleCell = ExcelColumnCollection.ColumnIndexToName(column - 1) + (1);
+                topLeftVisibleCell = ExcelColumnCollection.ColumnIndexToName(column - 1) + 1;
             }
 
             ActiveSheet.Panes = new WorksheetPanes(PanesState.Frozen, column - 1, 0, topLeftVisibleCell, PanePosition.BottomRight);

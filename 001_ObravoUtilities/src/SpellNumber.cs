@@ -139,40 +139,40 @@ namespace Obravo.Utilities
 
             string result = "";
 
-            uint mil1 = 0;
-            uint mil1000 = 0;
+            uint millions = 0;
+            uint thousands = 0;
             uint hundreds = 0;
             uint dozens = 0;
-            uint number10 = number;
+            uint remainder = number;
 
-            if (number10 >= 1000000)
+            if (remainder >= 1000000)
             {
-                mil1 = number10 / 1000000;
-                number10 -= (mil1 * 1000000);
+                millions = remainder / 1000000;
+                remainder -= (millions * 1000000);
             }
 
-            if (number10 >= 1000)
+            if (remainder >= 1000)
             {
-                mil1000 = number10 / 1000;
-                number10 -= (mil1000 * 1000);
+                thousands = remainder / 1000;
+                remainder -= (thousands * 1000);
             }
 
-            if (number10 >= 100)
+            if (remainder >= 100)
             {
-                hundreds = number10 / 100;
-                number10 -= (hundreds * 100);
+                hundreds = remainder / 100;
+                remainder -= (hundreds * 100);
             }
 
             // Values up to 30 stay in the remainder because they have single-word entries in the
             // units table. Only 31 to 99 are split into tens and a unit. For 45, the tens digit is
             // 4 and the remainder is 5.
-            if (number10 >= 31)
+            if (remainder >= 31)
             {
-                dozens = (number10 / 10);
-                number10 -= (dozens * 10);
+                dozens = (remainder / 10);
+                remainder -= (dozens * 10);
             }
 
-            if (mil1 > 0)
+            if (millions > 0)
             {
                 // Add the millions first
                 if (result.Length > 0)
@@ -180,10 +180,10 @@ namespace Obravo.Utilities
                     result += " ";
                 }
 
-                result += RawSpell(mil1, options) + " " + ((mil1 == 1) ? options.GetLanguageString(Options.StringId.MillionSingular) : options.GetLanguageString(Options.StringId.MillionPlural));
+                result += RawSpell(millions, options) + " " + ((millions == 1) ? options.GetLanguageString(Options.StringId.MillionSingular) : options.GetLanguageString(Options.StringId.MillionPlural));
             }
 
-            if (mil1000 > 0)
+            if (thousands > 0)
             {
                 // Add the 'thousants'
                 if (result.Length > 0)
@@ -193,9 +193,9 @@ namespace Obravo.Utilities
 
                 // Exactly one thousand is just "mil", with no word for one before it. For 2,500
                 // this gives "dos mil quinientos".
-                if (mil1000 > 1)
+                if (thousands > 1)
                 {
-                    result += RawSpell(mil1000, options) + " ";
+                    result += RawSpell(thousands, options) + " ";
                 }
 
                 result += options.GetLanguageString(Options.StringId.Thousand);
@@ -211,7 +211,7 @@ namespace Obravo.Utilities
                 // An exact hundred uses entry 10 of the tens table ("cien"), while 101 to 199 use
                 // "ciento". This rule is for the Spanish forms. In Catalan both entries are
                 // "cent".
-                if ((hundreds == 1) && (dozens == 0) && (number10 == 0))
+                if ((hundreds == 1) && (dozens == 0) && (remainder == 0))
                 {
                     // An exact 100 is spelled with its own single word
                     result += options.GetDozensLanguageString(10);
@@ -233,25 +233,25 @@ namespace Obravo.Utilities
                 result += options.GetDozensLanguageString(dozens);
 
                 // Add the unit join
-                if (dozens >= 3 && number10 > 0)
+                if (dozens >= 3 && remainder > 0)
                 {
                     result += options.GetLanguageString(Options.StringId.DozensUnion);
                 }
             }
 
-            if (number10 > 0)
+            if (remainder > 0)
             {
                 if (result.Length > 0)
                 {
                     // Add a space unless the unit is joined to the dozens
-                    if ((dozens < 3) || (number10 <= 0))
+                    if ((dozens < 3) || (remainder <= 0))
                     {
                         result += " ";
                     }
                 }
 
                 // Add the unit
-                result += options.GetUnitsLanguageString(number10);
+                result += options.GetUnitsLanguageString(remainder);
             }
 
             return result;

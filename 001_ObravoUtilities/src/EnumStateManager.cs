@@ -52,17 +52,17 @@ namespace Obravo.Utilities
             // declaration order.
             foreach (string name in Enum.GetNames(typeof(T)))
             {
-                T localEnum; Enum.TryParse(name, out localEnum);
+                Enum.TryParse(name, out T localEnum);
                 // Each value is converted to uint. Negative underlying values or values above
                 // uint.MaxValue make ToUInt32 throw an OverflowException.
-                uint Id = localEnum.ToUInt32(null);
+                uint id = localEnum.ToUInt32(null);
                 // Two names with the same value, such as an alias, are rejected because the
                 // dictionary is keyed by value and each value may appear only once.
-                if (_dictionary.ContainsKey(Id))
+                if (_dictionary.ContainsKey(id))
                 {
-                    throw new ArgumentException(string.Format(Texts.EnumStateManager_EnumerationCannotHaveDuplicatedIds, name, Id));
+                    throw new ArgumentException(string.Format(Texts.EnumStateManager_EnumerationCannotHaveDuplicatedIds, name, id));
                 }
-                _dictionary.Add(localEnum.ToUInt32(null), localEnum);
+                _dictionary.Add(id, localEnum);
             }
             // For an empty enumeration the position stays at -1. GetCurrent then finds no match
             // and throws, so MoveNext and MovePrevious cannot be used.

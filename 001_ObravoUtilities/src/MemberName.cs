@@ -48,8 +48,7 @@ namespace Obravo.Utilities
 
         private static string FindMemberName(Expression expression)
         {
-            var result = FindMember(expression);
-            return result;
+            return FindMember(expression);
         }
 
         private static string FindMember(Expression expression)

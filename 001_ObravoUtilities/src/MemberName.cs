@@ -55,17 +55,17 @@ namespace Obravo.Utilities
         {
             // A method call gives the method's name. Arguments and the object the method is called
             // on are ignored.
-            if (expression is MethodCallExpression)
+            if (expression is MethodCallExpression methodCall)
             {
-                return ((MethodCallExpression)expression).Method.Name;
+                return methodCall.Method.Name;
             }
 
             // A field or property access gives the member's name. A conversion to another type,
             // such as a value-type property boxed into object, arrives as a UnaryExpression and is
             // rejected.
-            if (expression is MemberExpression)
+            if (expression is MemberExpression member)
             {
-                return ((MemberExpression)expression).Member.Name;
+                return member.Member.Name;
             }
 
             // Other body shapes, such as constants, operators or conversions, throw. The text of
